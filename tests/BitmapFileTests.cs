@@ -8,7 +8,7 @@ namespace GarviRen.Tests
 {
     public class BitmapFileTests
     {
-        static string SaveImage(Bitmap image)
+        internal static string SaveImage(Bitmap image)
         {
             var path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".png");
             using (image) {
