@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Configuration;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading.Tasks;
@@ -277,7 +278,7 @@ namespace GarviRen.Network
 
                 while ((reply = Receive(udp, deadline)) != null)
                 {
-                    if (reply[0] == command && MacToString(GetMac(reply)) == MacToString(mac))
+                    if (reply[0] == command && GetMac(reply).SequenceEqual(mac))
                     {
                         return GetPayload(reply);
                     }

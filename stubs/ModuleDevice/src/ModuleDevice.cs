@@ -9,6 +9,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
@@ -115,12 +116,13 @@ namespace GarviRen.Stubs
         {
             var payload = UdpSearch.GetPayload(packet);
             var mac = module.Config.NetCommon.MacAddress;
-            var command = packet[0];
 
             if (payload == null)
             {
                 return null;
             }
+
+            var command = packet[0];
 
             if (command == UdpSearch.CMD_SEARCH)
             {
@@ -129,7 +131,7 @@ namespace GarviRen.Stubs
                     return null;
                 }
             }
-            else if (UdpSearch.MacToString(UdpSearch.GetMac(packet)) != UdpSearch.MacToString(mac))
+            else if (!UdpSearch.GetMac(packet).SequenceEqual(mac))
             {
                 return null;
             }
