@@ -10,9 +10,14 @@ namespace GarviRen.Tests
     {
         internal static string SaveImage(Bitmap image)
         {
-            var path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".png");
+            return SaveImage(image, ImageFormat.Png);
+        }
+
+        static string SaveImage(Bitmap image, ImageFormat format)
+        {
+            var path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + "." + format.ToString().ToLowerInvariant());
             using (image) {
-                image.Save(path, ImageFormat.Png);
+                image.Save(path, format);
             }
             return path;
         }
@@ -36,9 +41,14 @@ namespace GarviRen.Tests
         }
 
         [Fact]
-        public void OpenReadsAnIndexedImageWithPaddedRows()
+        public void OpenReadsAnIndexedImageWithAShortPaletteAndPaddedRows()
         {
-            var path = SaveImage(new Bitmap(5, 3, PixelFormat.Format8bppIndexed));
+            var image = new Bitmap(6, 3);
+            using (var g = Graphics.FromImage(image)) {
+                g.Clear(Color.White);
+            }
+            image.SetPixel(2, 1, Color.Red);
+            var path = SaveImage(image, ImageFormat.Gif);
             using (var bmp = new BitmapFile()) {
                 Assert.True(bmp.Open(path));
                 Assert.Equal(8, bmp.Bpp);

@@ -88,7 +88,7 @@ namespace GarviRen.Image
         protected void InitColorTable()
         {
             if (UsePalette) {
-                _num_colors = (_bih.biClrUsed != 0) ? (Int32)_bih.biClrUsed : (1 << _bih.biBitCount);
+                _num_colors = (_bih.biClrUsed != 0) ? (Int32)_bih.biClrUsed : Math.Min(1 << _bih.biBitCount, ((Int32)_bfh.bfOffBits - BMP_FILE_HEADER_SIZE - (Int32)_bih.biSize) / 4);
                 _palette_data = new UInt32[_num_colors];
 
                 Buffer.BlockCopy(_file_data, BMP_FILE_HEADER_SIZE + (Int32)_bih.biSize, _palette_data, 0, _num_colors * 4);
