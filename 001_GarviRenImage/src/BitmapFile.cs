@@ -115,14 +115,14 @@ namespace GarviRen.Image
 
                 // Any format System.Drawing can load is re-encoded below as BMP, so the header
                 // readers always see Windows bitmap layout.
-                System.Drawing.Image bitmap = System.Drawing.Image.FromFile(filepath);
-                MemoryStream ms = new MemoryStream();
+                using (System.Drawing.Image bitmap = System.Drawing.Image.FromFile(filepath))
+                using (MemoryStream ms = new MemoryStream()) {
+                    bitmap.Save(ms, ImageFormat.Bmp);
 
-                bitmap.Save(ms, ImageFormat.Bmp);
-
-                // The file data is the in-memory BMP encoding, not the bytes on disk, so FileSize
-                // reports the converted size.
-                _file_data = ms.ToArray();
+                    // The file data is the in-memory BMP encoding, not the bytes on disk, so
+                    // FileSize reports the converted size.
+                    _file_data = ms.ToArray();
+                }
 
                 //파일헤더 데이터 파일에서 읽어오기
                 ReadFileHeader();
