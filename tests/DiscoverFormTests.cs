@@ -88,6 +88,19 @@ namespace GarviRen.Tests
             return Ui(() => Find<ListView>("lstModule").Items.Cast<ListViewItem>().Select(x => x.Text).ToArray());
         }
 
+        /// <summary>
+        /// The caption of the message box the form shows, once it is closed.
+        /// </summary>
+        string CloseMessageBox()
+        {
+            WaitFor(() => Ui(() => Application.OpenForms.Count > 1));
+            return Ui(() => {
+                var box = Application.OpenForms.Cast<Form>().First(f => f != _form);
+                box.Close();
+                return box.Text;
+            });
+        }
+
         void Select(string mac)
         {
             Search(0);
@@ -117,6 +130,13 @@ namespace GarviRen.Tests
         [Fact]
         public async Task ApplyWritesTheChangedSettingsToTheModule()
         {
+            var mac = M20.Split(':').Select(x => Convert.ToByte(x, 16)).ToArray();
+            var config = await new UdpSearch().GetConfig(mac);
+            config.NetInfo.WorkingMode = 0x01;
+            config.NetInfo.RemoteIP = new byte[] { 10, 0, 0, 9 };
+            config.NetInfo.RemotePort = 6000;
+            await new UdpSearch().SetConfig(mac, config);
+
             Select(M20);
             Ui(() => {
                 Find<Control>("txbIpAddress").Text = "10.1.2.3";
@@ -125,8 +145,7 @@ namespace GarviRen.Tests
                 return true;
             });
 
-            var mac = M20.Split(':').Select(x => Convert.ToByte(x, 16)).ToArray();
-            var config = await new UdpSearch().GetConfig(mac);
+            config = await new UdpSearch().GetConfig(mac);
             for (var waited = 0; config.SerialInfo.Baudrate != 115200 && waited < 5000; waited += 100) {
                 await Task.Delay(100);
                 config = await new UdpSearch().GetConfig(mac);
@@ -135,6 +154,36 @@ namespace GarviRen.Tests
             Assert.Equal(new byte[] { 10, 1, 2, 3 }, config.NetCommon.LocalIP);
             Assert.Equal("10.1.2.3", Ui(() => Find<Control>("txbIpAddress").Text));
             Assert.Equal("115200", Ui(() => Find<ComboBox>("cmbBaudrate").SelectedItem));
+            // Client mode and the remote end, untouched in the form, are kept.
+            Assert.Equal(0x01, config.NetInfo.WorkingMode);
+            Assert.Equal(new byte[] { 10, 0, 0, 9 }, config.NetInfo.RemoteIP);
+            Assert.Equal(6000, config.NetInfo.RemotePort);
+        }
+
+        [Fact]
+        public void ApplyWithAnInvalidValueShowsAnError()
+        {
+            Select(M20);
+            _form.BeginInvoke(new Action(() => {
+                Find<CheckBox>("chkClientMode").Checked = true;
+                Find<Control>("txbRemoteIp").Text = string.Empty;
+                Find<Button>("btnApply").PerformClick();
+            }));
+            Assert.Equal("Error", CloseMessageBox());
+        }
+
+        [Fact]
+        public async Task AModuleThatCannotBeShownGivesAnErrorAndTheListStaysUsable()
+        {
+            var mac = M20.Split(':').Select(x => Convert.ToByte(x, 16)).ToArray();
+            var config = await new UdpSearch().GetConfig(mac);
+            config.SerialInfo.Parity = 3;
+            await new UdpSearch().SetConfig(mac, config);
+
+            Search(0);
+            Ui(() => Find<ListView>("lstModule").Items.Cast<ListViewItem>().First(x => x.Text == M20).Selected = true);
+            Assert.Equal("Error!", CloseMessageBox());
+            WaitFor(() => Ui(() => Find<ListView>("lstModule").Enabled && Find<Button>("btnSearch").Enabled));
         }
 
         [Fact]

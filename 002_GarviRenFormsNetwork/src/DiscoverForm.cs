@@ -258,8 +258,14 @@ namespace GarviRen.Forms.Network
                 EnableControl(enable: true);
                 EnablePanel(enable: true);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message, "Error!", MessageBoxButtons.OK, MessageBoxIcon.Error);
+
+                // As after a search: the list and the panels are usable again, the buttons wait
+                // for a module whose config is read.
+                EnableControl(enable: true);
+                EnablePanel(enable: true);
             }
         }
 
@@ -274,14 +280,17 @@ namespace GarviRen.Forms.Network
             {
                 var macAddress = GetItemMacAddress();
 
-                Ctrl2Config();
+                if (!Ctrl2Config())
+                {
+                    return;
+                }
 
                 _config = await _module.SetConfig(macAddress, _config);
                 Config2Ctrl();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                throw;
+                MessageBox.Show(ex.Message, "Error!", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
@@ -324,23 +333,24 @@ namespace GarviRen.Forms.Network
 
         private void SelectFile()
         {
-            var dlg = new OpenFileDialog();
-
-            dlg.Title       = "Select send file";
-            dlg.Filter      = "All Files|*.*";
-            dlg.CheckFileExists = true;
-
-            var result = dlg.ShowDialog();
-
-            if (result != DialogResult.OK)
+            using (var dlg = new OpenFileDialog())
             {
-                return;
-            }
+                dlg.Title       = "Select send file";
+                dlg.Filter      = "All Files|*.*";
+                dlg.CheckFileExists = true;
 
-            txbSendFile.Text    = Path.GetFileName(dlg.FileName);
-            // Tag keeps the full path and the text box shows only the name. SendFile reads Tag, so
-            // text typed into the box is ignored.
-            txbSendFile.Tag     = dlg.FileName;
+                var result = dlg.ShowDialog();
+
+                if (result != DialogResult.OK)
+                {
+                    return;
+                }
+
+                txbSendFile.Text    = Path.GetFileName(dlg.FileName);
+                // Tag keeps the full path and the text box shows only the name. SendFile reads Tag,
+                // so text typed into the box is ignored.
+                txbSendFile.Tag     = dlg.FileName;
+            }
         }
 
         private async void SendFile()
@@ -401,8 +411,9 @@ namespace GarviRen.Forms.Network
         }
 
         /// <summary>
-        /// Only FormatException counts as invalid here. It checks the four address fields, the
-        /// local port, baud rate, data bits and stop bits.
+        /// A FormatException or OverflowException counts as invalid. It checks the four address
+        /// fields, the local port, the remote address and port in client mode, baud rate, data
+        /// bits and stop bits.
         /// </summary>
         private bool ValidateValue()
         {
@@ -417,11 +428,17 @@ namespace GarviRen.Forms.Network
 
                 ushort.Parse(txbNetPort.Text);
 
+                if (chkClientMode.Checked)
+                {
+                    IPAddress.Parse(txbRemoteIp.Text);
+                    ushort.Parse(txbRemotePort.Text);
+                }
+
                 int.Parse(cmbBaudrate.SelectedItem as string);
                 byte.Parse(cmbDatabit.SelectedItem as string);
                 byte.Parse(cmbStopbit.SelectedItem as string);
             }
-            catch (FormatException)
+            catch (Exception ex) when (ex is FormatException || ex is OverflowException)
             {
                 result = false;
             }
@@ -453,6 +470,11 @@ namespace GarviRen.Forms.Network
 
                 txbNetPort.Text     = $"{_config.NetInfo.LocalPort}";
 
+                // WorkingMode 0x01 is client mode, the value Ctrl2Config writes when it is checked.
+                chkClientMode.Checked   = _config.NetInfo.WorkingMode == 0x01;
+                txbRemoteIp.Text        = new IPAddress(_config.NetInfo.RemoteIP).ToString();
+                txbRemotePort.Text      = $"{_config.NetInfo.RemotePort}";
+
                 cmbBaudrate.SelectedItem    = $"{_config.SerialInfo.Baudrate}";
                 cmbDatabit.SelectedItem     = $"{_config.SerialInfo.Data_Bit}";
                 // Parity and flow control travel as the combo index. The designer item order
@@ -471,13 +493,14 @@ namespace GarviRen.Forms.Network
             }
         }
 
-        private void Ctrl2Config()
+        private bool Ctrl2Config()
         {
-            // On invalid input a message is shown and _config is left unchanged.
+            // On invalid input a message is shown, _config is left unchanged and false is
+            // returned, so that nothing is sent.
             if (!ValidateValue())
             {
                 MessageBox.Show("Input value is invalid.",  "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                return;
+                return false;
             }
 
             try
@@ -514,6 +537,8 @@ namespace GarviRen.Forms.Network
             {
                 throw;
             }
+
+            return true;
         }
         #endregion
     }
