@@ -42,6 +42,7 @@ namespace GarviRen.Tests
     public class DiscoverFormTests : IClassFixture<ProgramFixture>, IDisposable
     {
         const string M20 = "00:08:DC:20:00:02";
+        static readonly byte[] M20Mac = M20.Split(':').Select(x => Convert.ToByte(x, 16)).ToArray();
 
         readonly ModuleDevice _device = TestDevice.Start();
         readonly DiscoverForm _form;
@@ -130,12 +131,11 @@ namespace GarviRen.Tests
         [Fact]
         public async Task ApplyWritesTheChangedSettingsToTheModule()
         {
-            var mac = M20.Split(':').Select(x => Convert.ToByte(x, 16)).ToArray();
-            var config = await new UdpSearch().GetConfig(mac);
+            var config = await new UdpSearch().GetConfig(M20Mac);
             config.NetInfo.WorkingMode = 0x01;
             config.NetInfo.RemoteIP = new byte[] { 10, 0, 0, 9 };
             config.NetInfo.RemotePort = 6000;
-            await new UdpSearch().SetConfig(mac, config);
+            await new UdpSearch().SetConfig(M20Mac, config);
 
             Select(M20);
             Ui(() => {
@@ -145,10 +145,10 @@ namespace GarviRen.Tests
                 return true;
             });
 
-            config = await new UdpSearch().GetConfig(mac);
+            config = await new UdpSearch().GetConfig(M20Mac);
             for (var waited = 0; config.SerialInfo.Baudrate != 115200 && waited < 5000; waited += 100) {
                 await Task.Delay(100);
-                config = await new UdpSearch().GetConfig(mac);
+                config = await new UdpSearch().GetConfig(M20Mac);
             }
             Assert.Equal(115200u, config.SerialInfo.Baudrate);
             Assert.Equal(new byte[] { 10, 1, 2, 3 }, config.NetCommon.LocalIP);
@@ -175,10 +175,9 @@ namespace GarviRen.Tests
         [Fact]
         public async Task AModuleThatCannotBeShownGivesAnErrorAndTheListStaysUsable()
         {
-            var mac = M20.Split(':').Select(x => Convert.ToByte(x, 16)).ToArray();
-            var config = await new UdpSearch().GetConfig(mac);
+            var config = await new UdpSearch().GetConfig(M20Mac);
             config.SerialInfo.Parity = 3;
-            await new UdpSearch().SetConfig(mac, config);
+            await new UdpSearch().SetConfig(M20Mac, config);
 
             Search(0);
             Ui(() => Find<ListView>("lstModule").Items.Cast<ListViewItem>().First(x => x.Text == M20).Selected = true);
