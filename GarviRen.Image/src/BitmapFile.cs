@@ -1,14 +1,8 @@
 using System;
 using System.Diagnostics;
-using System.Diagnostics.CodeAnalysis;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
-using System.Runtime.CompilerServices;
-using System.Runtime.ExceptionServices;
-using System.Runtime.InteropServices;
-using System.Security;
-using System.Security.Permissions;
 
 namespace GarviRen.Image
 {
@@ -102,7 +96,6 @@ namespace GarviRen.Image
         // 반환 :
         // ---------
         //*/////////////////////////////////////////////////////////////////////////////////////
-        [return: MarshalAs(UnmanagedType.U1)]
         public Boolean Open(String filepath)
         {
             // A missing file returns false before any field is changed.
@@ -207,9 +200,7 @@ namespace GarviRen.Image
             if (BitmapSize + _bfh.bfOffBits <= _file_data.Length) {
                 _bmp_data = new Byte[BitmapSize];
 
-                Int32 size = BitmapSize;
-
-                Buffer.BlockCopy(_file_data, (Int32)_bfh.bfOffBits, _bmp_data, 0, size);
+                Buffer.BlockCopy(_file_data, (Int32)_bfh.bfOffBits, _bmp_data, 0, BitmapSize);
             }
         }
 
@@ -222,11 +213,10 @@ namespace GarviRen.Image
         // 반환 :
         // ---------
         //*/////////////////////////////////////////////////////////////////////////////////////
-        [HandleProcessCorruptedStateExceptions()]
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] Boolean A_0)
+        protected virtual void Dispose(Boolean disposing)
         {
             // Both paths do the same work, since only managed arrays and header values are held.
-            if (A_0) {
+            if (disposing) {
                 //if disposing then
                 Close();
             } else {
